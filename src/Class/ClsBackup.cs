@@ -30,7 +30,7 @@ namespace QuestionBank.Class
 
         internal void Restore(string backupFile)
         {
-            File.Copy(backupFile, App.strOleConn, true);
+            File.Copy(backupFile, Path.Combine(App.dataPath, App.ProgramData), true);
             FileName = backupFile;
             DeleteFile();
         }

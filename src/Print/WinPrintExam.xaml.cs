@@ -48,7 +48,7 @@ namespace QuestionBank.Print
         {
             ComboBoxItem cbi = cbExam.SelectedItem as ComboBoxItem;
             // The file name is Tag + number + ".xps". With pNo 3, "key" gives "key3.xps" and
-            // "exam" gives "exam3.xps". SelectedIndex="0" keeps an item selected.
+            // "Paper" gives "Paper3.xps". SelectedIndex="0" keeps an item selected.
             string fName = cbi.Tag.ToString() + pNo.ToString() + ".xps";
             // The copy overwrites tmpDoc.xps because WinPreview only reads that path. It throws if
             // the source file is missing.

@@ -54,6 +54,7 @@ namespace QuestionBank
                     Database dc = new Database();
                     DataTable dt = dc.GetDataTable("tbUser");
                     DataRow dtrow = dt.AsEnumerable().FirstOrDefault(row => row.Field<int>("id") == App.userId);
+                    if (dtrow == null) break;
 
                     if (dtrow.Field<string>("pass") != oldPass)
                     {

@@ -131,6 +131,7 @@ namespace QuestionBank
             // The timer polls every 500 ms at ApplicationIdle priority on the application
             // dispatcher, so the polling only runs when the UI has nothing else to do.
             var dispatcherTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(500), System.Windows.Threading.DispatcherPriority.ApplicationIdle, (s, e) => DegisimKontrol(), System.Windows.Application.Current.Dispatcher);
+            Closed += (s, e) => dispatcherTimer.Stop();
         }
         private void DegisimKontrol()
         {

@@ -42,7 +42,7 @@ namespace QuestionBank.Class
             {
                 for (int i = 10; i < bkList.Count; i++)
                 {
-                    File.Delete(BackupList()[i].FullPath);
+                    File.Delete(bkList[i].FullPath);
                 }
             }
         }

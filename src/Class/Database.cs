@@ -17,8 +17,8 @@ namespace QuestionBank.Class
             strSql.Append("@name,@userName,@pass,0,@saveTime");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;
@@ -41,8 +41,8 @@ namespace QuestionBank.Class
             strSql.Append("@catId,@question,@answerA,@answerB,@answerC,@answerD,@answerE,0,@userId,@saveTime");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;
@@ -69,8 +69,8 @@ namespace QuestionBank.Class
             strSql.Append("@name");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;
@@ -84,8 +84,8 @@ namespace QuestionBank.Class
         public void Update(string table, int id, string field, string data)
         {
             string sqlStr = "UPDATE " + table + " SET " + field + "=@data WHERE id="+id;
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Parameters.AddWithValue("@data", data); 
             OleComm.Connection = OleCon;
@@ -99,8 +99,8 @@ namespace QuestionBank.Class
         public void Update(string table, string queryField, string queryValue, string field, string value)
         {
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
             string mySql = "UPDATE " + table + " SET " + field + "=@value WHERE " + queryField + "=@queryValue";
             OleComm.Parameters.AddWithValue("@value", value);
             OleComm.Parameters.AddWithValue("@queryValue", queryValue);
@@ -113,8 +113,8 @@ namespace QuestionBank.Class
         public void Delete(string table, int id)
         {
             string sqlStr = "DELETE FROM " + table + " WHERE id=" + id.ToString();
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
             OleComm.Connection = OleCon;
             OleComm.CommandText = sqlStr;
             OleCon.Open();
@@ -159,8 +159,8 @@ namespace QuestionBank.Class
         {
             int getId=0;
 
-            OleDbConnection ole = new OleDbConnection(App.strOleConn);
-            OleDbCommand oleCom = new OleDbCommand("Select id from [" + table + "] where "+field+" = @value", ole);
+            using OleDbConnection ole = new OleDbConnection(App.strOleConn);
+            using OleDbCommand oleCom = new OleDbCommand("Select id from [" + table + "] where "+field+" = @value", ole);
             oleCom.Parameters.AddWithValue("@value", value);
 
             ole.Open();

@@ -21,8 +21,8 @@ namespace QuestionBank.Class
             strSql.Append("@name,@userName,@pass,@num,@saveTime");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;
@@ -47,8 +47,8 @@ namespace QuestionBank.Class
             strSql.Append("@name");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;
@@ -71,8 +71,8 @@ namespace QuestionBank.Class
             strSql.Append("@catId,@question,@answerA,@answerB,@answerC,@answerD,@answerE,0,@userId,@saveTime");
             strSql.Append(");");
 
-            OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
-            OleDbCommand OleComm = new OleDbCommand();
+            using OleDbConnection OleCon = new OleDbConnection(App.strOleConn);
+            using OleDbCommand OleComm = new OleDbCommand();
 
             OleComm.Connection = OleCon;
             OleComm.CommandType = CommandType.Text;

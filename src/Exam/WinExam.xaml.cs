@@ -71,6 +71,7 @@ public partial class WinExam : Window
                     new EventHandler((s, e) => DegisimKontrol()), // Handler
                     Application.Current.Dispatcher // Dispatcher
          );
+        Closed += (s, e) => promoTimer.Stop();
     }
 
     private void DegisimKontrol()

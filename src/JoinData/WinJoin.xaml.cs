@@ -40,6 +40,7 @@ namespace QuestionBank.JoinData
         private void TusKontrol()
         {
             var dispatcherTimer = new System.Windows.Threading.DispatcherTimer(TimeSpan.FromMilliseconds(500), System.Windows.Threading.DispatcherPriority.ApplicationIdle, (s, e) => DegisimKontrol(), Application.Current.Dispatcher);
+            Closed += (s, e) => dispatcherTimer.Stop();
         }
 
         private void DegisimKontrol()

@@ -34,6 +34,7 @@ namespace QuestionBank.Log
                 System.Windows.Threading.DispatcherPriority.ApplicationIdle,
                 (s, e) => { DegisimKontrol(); },
                 Application.Current.Dispatcher);
+            Closed += (s, e) => _timer.Stop();
         }
 
         private void DegisimKontrol()

@@ -54,6 +54,7 @@ namespace QuestionBank.Print
                 DispatcherPriority.ApplicationIdle,
                 (s, e) => { DegisimKontrol(); },
                 Application.Current.Dispatcher);
+            Closed += (s, e) => _timer.Stop();
         }
 
         private void DegisimKontrol()

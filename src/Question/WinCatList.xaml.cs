@@ -65,6 +65,7 @@ namespace QuestionBank.Question
 		{
 			// for DispatcherTimer setup
 			System.Windows.Threading.DispatcherTimer dispatcherTimer = new System.Windows.Threading.DispatcherTimer( TimeSpan.FromMilliseconds( 500 ), System.Windows.Threading.DispatcherPriority.ApplicationIdle, delegate ( object s, EventArgs e ) { DegisimKontrol(); }, Application.Current.Dispatcher );
+			Closed += delegate { dispatcherTimer.Stop(); };
 		}
 
 		//..................................................

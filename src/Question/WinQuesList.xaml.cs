@@ -96,6 +96,7 @@ namespace QuestionBank.Question
             // This constructor overload starts the timer at once. Every 500 ms, at ApplicationIdle
             // priority, it re-evaluates button state. The timer is not kept in a field.
             DispatcherTimer Timer = new DispatcherTimer(TimeSpan.FromMilliseconds(500), DispatcherPriority.ApplicationIdle, (s, e) => DegisimKontrol(), App.Current.Dispatcher);
+            Closed += (s, e) => Timer.Stop();
         }
 
         private void DegisimKontrol()
@@ -164,6 +165,8 @@ namespace QuestionBank.Question
                 Ques.AnswerD = quesNew.txtAnswerD.Text;
                 Ques.AnswerE = quesNew.txtAnswerE.Text;
                 Ques.Update();
+                // Delete, export and print read dataTable1, so it is reloaded with the new text.
+                dataTable1 = Ques.QuesList();
                 TextBlock tb = listBox1.SelectedItem as TextBlock;
                 // Only the selected row's text is rewritten. Its number is SelectedIndex + 1,
                 // matching the 1-based numbering in Listele, so the third row reads "3. ...".

@@ -72,6 +72,7 @@ namespace QuestionBank.Question
         private void TusKontrol()
         {
             DispatcherTimer Timer = new DispatcherTimer(TimeSpan.FromMilliseconds(500), DispatcherPriority.ApplicationIdle, (s, e) => DegisimKontrol(), App.Current.Dispatcher);
+            Closed += (s, e) => Timer.Stop();
         }
 
         private void DegisimKontrol()

@@ -66,7 +66,7 @@ namespace QuestionBank.Setting {
                 txtCapFont.ToolTip = txtCapFont.Text;
                 // The caption box previews the chosen font. System.Drawing and WPF use different
                 // types, so family, size, weight, style and colour are copied one by one.
-                txtCapText.FontFamily = new System.Windows.Media.FontFamily(dlg.Font.FontFamily.ToString());
+                txtCapText.FontFamily = new System.Windows.Media.FontFamily(dlg.Font.FontFamily.Name);
                 txtCapText.FontSize = dlg.Font.Size;
                 txtCapText.FontWeight = dlg.Font.Bold ? FontWeights.Bold : FontWeights.Regular;
                 txtCapText.FontStyle = dlg.Font.Italic ? FontStyles.Italic : FontStyles.Normal;
@@ -94,8 +94,8 @@ namespace QuestionBank.Setting {
         private void txtImageHeight_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
             int y = (int)e.Key;
             // Every key is marked handled unless its Key value lies in one of these three ranges,
-            // so only those keys reach the box. SaveSetting relies on this when it parses the text
-            // as an integer.
+            // so only those keys reach the box. A shifted digit or pasted text still gets in, so
+            // SaveSetting keeps the stored height when the text is not a number.
             e.Handled = (y >= 34 && y <= 43) || (y >= 74 && y <= 83) || (y.Equals(2)) ? false : true;
         }
         
@@ -152,7 +152,7 @@ namespace QuestionBank.Setting {
             // The stored caption font is previewed the same way btnFontCap_Click does after a
             // choice.
             txtCapText.FontSize = (double)capFont.Size;
-            txtCapText.FontFamily = new System.Windows.Media.FontFamily(capFont.FontFamily.ToString());
+            txtCapText.FontFamily = new System.Windows.Media.FontFamily(capFont.FontFamily.Name);
             txtCapText.FontWeight = capFont.Bold ? FontWeights.Bold : FontWeights.Regular;
             txtCapText.FontStyle = capFont.Italic ? FontStyles.Italic : FontStyles.Normal;
             var col = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(capFontCol.A, capFontCol.R, capFontCol.G, capFontCol.B));
@@ -168,11 +168,11 @@ namespace QuestionBank.Setting {
         /// disk.
         /// </summary>
         public void SaveSetting() {
-            // An empty height is saved as 0 instead of reaching int.Parse with no digits.
+            // An empty height is saved as 0 instead of keeping the stored height.
             if (txtImageHeight.Text == "") { txtImageHeight.Text = "0";}
             Properties.Settings.Default.imageParth = txtImagePath.Text;
             Properties.Settings.Default.imageAlign = cbImageAlign.SelectedIndex;
-            Properties.Settings.Default.imageHeight = int.Parse(txtImageHeight.Text);
+            Properties.Settings.Default.imageHeight = int.TryParse(txtImageHeight.Text, out int height) ? height : Properties.Settings.Default.imageHeight;
             Properties.Settings.Default.capText = txtCapText.Text;
             Properties.Settings.Default.capFont = capFont;
             Properties.Settings.Default.capFontCol = capFontCol;

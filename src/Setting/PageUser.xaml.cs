@@ -47,6 +47,8 @@ namespace QuestionBank.Setting {
             // This DispatcherTimer constructor starts the timer at once. Every 500 ms, at idle
             // priority, it enables Edit and Delete only while a user is selected.
             DispatcherTimer timer = new DispatcherTimer(TimeSpan.FromMilliseconds(500), DispatcherPriority.ApplicationIdle, (s, e) => DegisimKontrol(), Application.Current.Dispatcher);
+            Unloaded += (s, e) => timer.Stop();
+            Loaded += (s, e) => timer.Start();
         }
 
         private void DegisimKontrol() {

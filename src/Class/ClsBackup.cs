@@ -38,7 +38,7 @@ namespace QuestionBank.Class
         public void DeleteOldFiles()
         {
             List<FileProperty> bkList = BackupList();
-            if (BackupList().Count > 10)
+            if (bkList.Count > 10)
             {
                 for (int i = 10; i < bkList.Count; i++)
                 {

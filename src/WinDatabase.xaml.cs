@@ -49,8 +49,8 @@ namespace QuestionBank
         }
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
-            MenuItem hed = (MenuItem)sender;
-            switch (hed.Name)
+            MenuItem menuItem = (MenuItem)sender;
+            switch (menuItem.Name)
             {
                 case "mnuBackup": Backup(); break;
                 case "mnuRestore": Restore(); break;
@@ -73,8 +73,8 @@ namespace QuestionBank
         }
         private void btnTool_Click(object sender, RoutedEventArgs e)
         {
-            Button hed = (Button)sender;
-            switch (hed.Name)
+            Button btn = (Button)sender;
+            switch (btn.Name)
             {
                 case "btnAdd": AddNew(); break;
                 case "btnEdit": Edit(); break;

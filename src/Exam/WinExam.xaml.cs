@@ -65,13 +65,13 @@ public partial class WinExam : Window
 
     private void TusKontrol()
     {
-        DispatcherTimer promoTimer = new DispatcherTimer(
+        DispatcherTimer dispatcherTimer = new DispatcherTimer(
                     TimeSpan.FromMilliseconds(500), // Interval
                     DispatcherPriority.ApplicationIdle,
                     new EventHandler((s, e) => DegisimKontrol()), // Handler
                     Application.Current.Dispatcher // Dispatcher
          );
-        Closed += (s, e) => promoTimer.Stop();
+        Closed += (s, e) => dispatcherTimer.Stop();
     }
 
     private void DegisimKontrol()

@@ -12,15 +12,15 @@ namespace QuestionBank.Print
     {
         private int pNo { get; set; }
         /// <summary>
-        /// pageNo picks the stored exam files and is appended to the caption. For example, 3 shows
+        /// examNum picks the stored exam files and is appended to the caption. For example, 3 shows
         /// the examination caption followed by "3".
         /// </summary>
-        public WinPrintExam(int pageNo)
+        public WinPrintExam(int examNum)
         {
             InitializeComponent();
             Captions();
-            pNo = pageNo;
-            tbPaper.Text = Resource.examination + pageNo.ToString();
+            pNo = examNum;
+            tbPaper.Text = Resource.examination + examNum.ToString();
         }
 
         private void Captions()

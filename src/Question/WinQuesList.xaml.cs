@@ -39,8 +39,8 @@ namespace QuestionBank.Question
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
-            MenuItem button = (MenuItem)sender;
-            switch (button.Name)
+            MenuItem menuItem = (MenuItem)sender;
+            switch (menuItem.Name)
             {
                 case "mnuExcel":
                     ExcelTab();

@@ -49,7 +49,6 @@ namespace QuestionBank
                 {
                     string oldPass = win.txtOldPass.Password.ToString();
                     string pass1 = win.txtPass1.Password.ToString();
-                    string pass2 = win.txtPass2.ToString();
 
                     Database dc = new Database();
                     DataTable dt = dc.GetDataTable("tbUser");

@@ -48,7 +48,6 @@ namespace QuestionBank.Class
         }
         internal List<FileProperty> BackupList()
         {
-            var allDirs = Directory.GetDirectories(backupFolderName);
             var dir = Directory.EnumerateFiles(backupFolderName, "*.mdb");
             var bklist = new List<FileProperty>();
             foreach (var file in dir)

@@ -8,11 +8,10 @@ namespace QuestionBank.Class
         public static int[] RandList(int number)
         {
             System.Threading.Thread.Sleep(10);
-            int exam = number;
             System.Random R = new Random();
-            int[] c = new int[exam];
+            int[] c = new int[number];
             System.Collections.ArrayList alNumber = new System.Collections.ArrayList();
-            for (int i = 0; i < exam; i++)
+            for (int i = 0; i < number; i++)
             {
                 alNumber.Add(i);
             }

@@ -43,10 +43,9 @@ namespace QuestionBank.Question
 		//..................................................
 		private void DegisimKontrol()
 		{
-			Button btn = btnSave;
 			// Blocks an empty name and a rename to the same name; whitespace-only text still
 			// passes.
-			btn.IsEnabled = ( txtCategory.Text != "" ) && ( txtCategory.Text != strCat ) ;
+			btnSave.IsEnabled = ( txtCategory.Text != "" ) && ( txtCategory.Text != strCat ) ;
 		}
 
 		//..................................................

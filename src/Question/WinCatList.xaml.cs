@@ -71,12 +71,10 @@ namespace QuestionBank.Question
 		//..................................................
 		private void DegisimKontrol()
 		{
-			Button btnEd = btnEdit;
 			// Edit and Delete index dataTable1 by SelectedIndex, so they stay disabled without a
 			// selection.
-			btnEd.IsEnabled = ( listBox1.SelectedItems.Count == 0 ? false : true );
-			Button btnDel = btnDelete;
-			btnDel.IsEnabled = ( listBox1.SelectedItems.Count == 0 ? false : true );
+			btnEdit.IsEnabled = ( listBox1.SelectedItems.Count == 0 ? false : true );
+			btnDelete.IsEnabled = ( listBox1.SelectedItems.Count == 0 ? false : true );
 		}
 
 		//..................................................

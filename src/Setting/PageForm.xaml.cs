@@ -151,7 +151,7 @@ namespace QuestionBank.Setting {
             txtCapFont.Text = Properties.Settings.Default.capFont.ToString();
             // The stored caption font is previewed the same way btnFontCap_Click does after a
             // choice.
-            txtCapText.FontSize = (double)capFont.Size;
+            txtCapText.FontSize = capFont.Size;
             txtCapText.FontFamily = new System.Windows.Media.FontFamily(capFont.FontFamily.Name);
             txtCapText.FontWeight = capFont.Bold ? FontWeights.Bold : FontWeights.Regular;
             txtCapText.FontStyle = capFont.Italic ? FontStyles.Italic : FontStyles.Normal;

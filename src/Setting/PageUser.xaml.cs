@@ -97,7 +97,6 @@ namespace QuestionBank.Setting {
         void OpenEdit() {
             var li = lstUsers.SelectedItem as ListBoxItem;
             if (li == null) return;
-            var id = int.Parse(li.Tag.ToString());
             var user = new clsUser();
             user.Id = int.Parse(li.Tag.ToString());
             user.GetUser();

@@ -74,13 +74,11 @@ namespace QuestionBank.Setting
 		//..................................................
 		private void DegisimKontrol()
 		{
-			Button btnRst = btnRestore;
-			Button btnS = btnSave;
 			// Restore and Save both read the selected item's Tag, so they must stay disabled with
 			// no selection.
 			bool islem = ( lstBackup.SelectedItems.Count == 0 ? false : true ) ;
-			btnS.IsEnabled = islem;
-			btnRst.IsEnabled = islem;
+			btnSave.IsEnabled = islem;
+			btnRestore.IsEnabled = islem;
 		}
 
 		//..................................................
@@ -139,8 +137,6 @@ namespace QuestionBank.Setting
 				string fileName = lbi.Tag.ToString();
 				ClsBackup bk = new ClsBackup();
 				bk.Restore( fileName );
-
-				var mw = (MainWindow)Application.Current.MainWindow;
 			}
 
 			MessageBox.Show( Languages.Resource.msgRestore, "", MessageBoxButton.OK, MessageBoxImage.Information );

@@ -48,11 +48,8 @@ namespace QuestionBank.Setting
 		//..................................................
 		private void DegisimKontrol()
 		{
-			Button buton = btnOK;
-
 			// Each length must exceed 4, so "abcd" keeps OK disabled and "abcde" enables it.
-			bool kosul = txtName.Text.Length > 4 && txtUser.Text.Length > 4 && txtPass.Text.Length > 4 ;
-			buton.IsEnabled = kosul;
+			btnOK.IsEnabled = txtName.Text.Length > 4 && txtUser.Text.Length > 4 && txtPass.Text.Length > 4 ;
 		}
 
 		//..................................................

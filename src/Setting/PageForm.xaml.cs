@@ -93,10 +93,10 @@ namespace QuestionBank.Setting {
 
         private void txtImageHeight_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
             int y = (int)e.Key;
-            // Every key is marked handled unless its Key value lies in one of these three ranges,
+            // Every key is marked handled unless it is a digit, a number-pad digit or Backspace,
             // so only those keys reach the box. A shifted digit or pasted text still gets in, so
             // SaveSetting keeps the stored height when the text is not a number.
-            e.Handled = (y >= 34 && y <= 43) || (y >= 74 && y <= 83) || (y.Equals(2)) ? false : true;
+            e.Handled = (y >= (int)Key.D0 && y <= (int)Key.D9) || (y >= (int)Key.NumPad0 && y <= (int)Key.NumPad9) || (y.Equals((int)Key.Back)) ? false : true;
         }
         
         private void Captions() {
